@@ -11,7 +11,7 @@ public class Finish : MonoBehaviour
     public Text Text; //UI elemanlarýna atama yapmalýyýz
 
 
-     private Score1 skor;
+     private Skor10 skor;
     public int Sonskor; // Score andan aldýðýmýz deðer
     private bool hasShownAdOneTime = false;
 
@@ -21,9 +21,9 @@ public class Finish : MonoBehaviour
     {
        
 
-        // The score is read once, when the scene starts, so later changes to Score10.count are not
+        // The score is read once, when the scene starts, so later changes to Skor10.count are not
         // shown. For example, a count of 7 displays "Skor : 7".
-        Sonskor = Score10.count; // Score da count ne kadar skor deðeri var ise Sonskor gösterelim dedik.
+        Sonskor = Skor10.count; // Score da count ne kadar skor deðeri var ise Sonskor gösterelim dedik.
         Text.text = "Skor : " + Sonskor.ToString(); // Olabildiðince tam sayý ile gösterelim diye To String ile skoru tam sayý yaptýk.
        
     }

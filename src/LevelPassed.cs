@@ -8,7 +8,7 @@ public class LevelPassed : MonoBehaviour
     public Text Text; //UI elemanlarýna atama yapmalýyýz
    
 
-    private Score1 skor;
+    private Skor skor;
     public int Sonskor; // Score andan aldýðýmýz deðer
 
 
@@ -28,7 +28,7 @@ public class LevelPassed : MonoBehaviour
 
         // The score is read once, in Start. Text must be assigned in the Inspector or this line
         // throws. For example, a count of 12 shows "Skor : 12".
-        Sonskor = Score1.count; // Score da count ne kadar skor deðeri var ise Sonskor gösterelim dedik.
+        Sonskor = Skor.count; // Score da count ne kadar skor deðeri var ise Sonskor gösterelim dedik.
         Text.text = "Skor : " + Sonskor.ToString(); // Olabildiðince tam sayý ile gösterelim diye To String ile skoru tam sayý yaptýk.
        
     }

@@ -8,7 +8,7 @@ public class LevelPassed4 : MonoBehaviour
     public Text Text; //UI elemanlarýna atama yapmalýyýz
    
 
-    private Score1 skor;
+    private Skor4 skor;
     public int Sonskor; // Score andan aldýðýmýz deðer
 
 
@@ -26,9 +26,9 @@ public class LevelPassed4 : MonoBehaviour
     {
         Screen.sleepTimeout = SleepTimeout.NeverSleep; // Kapanmasýný engellemek için ekleyim
 
-        // This reads Score4.count once, at scene start. Text must be assigned in the Inspector or
+        // This reads Skor4.count once, at scene start. Text must be assigned in the Inspector or
         // this line throws. For example, a count of 12 shows "Skor : 12".
-        Sonskor = Score4.count; // Score da count ne kadar skor deðeri var ise Sonskor gösterelim dedik.
+        Sonskor = Skor4.count; // Score da count ne kadar skor deðeri var ise Sonskor gösterelim dedik.
         Text.text = "Skor : " + Sonskor.ToString(); // Olabildiðince tam sayý ile gösterelim diye To String ile skoru tam sayý yaptýk.
        
     }

@@ -8,7 +8,7 @@ public class LevelPassed5 : MonoBehaviour
     public Text Text; //UI elemanlarýna atama yapmalýyýz
    
 
-    private Score1 skor;
+    private Skor5 skor;
     public int Sonskor; // Score andan aldýðýmýz deðer
 
 
@@ -26,9 +26,9 @@ public class LevelPassed5 : MonoBehaviour
     {
         Screen.sleepTimeout = SleepTimeout.NeverSleep; // Kapanmasýný engellemek için ekleyim
 
-        // This reads Score5.count once, at scene start. Text must be assigned in the Inspector or
+        // This reads Skor5.count once, at scene start. Text must be assigned in the Inspector or
         // this line throws. For example, a count of 12 shows "Skor : 12".
-        Sonskor = Score5.count; // Score da count ne kadar skor deðeri var ise Sonskor gösterelim dedik.
+        Sonskor = Skor5.count; // Score da count ne kadar skor deðeri var ise Sonskor gösterelim dedik.
         Text.text = "Skor : " + Sonskor.ToString(); // Olabildiðince tam sayý ile gösterelim diye To String ile skoru tam sayý yaptýk.
        
     }

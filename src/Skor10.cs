@@ -34,6 +34,7 @@ public class Skor10 : MonoBehaviour
 
     private int sayı;
     private int sayac;
+    public static int count; // Bölümün skoru (sayac), geçiş ekranı okur.
     private int sayac2;
 
     private int top;
@@ -84,6 +85,7 @@ public class Skor10 : MonoBehaviour
             // Counted before Başarılı so that a hit with the seventh ball still counts toward the
             // three needed to pass.
             sayac = sayac + 1;
+            count = sayac;
             Başarılı();
             sayı = sayı + 1;
             Basket.Play();

@@ -33,6 +33,7 @@ public class Skor3 : MonoBehaviour
 
     private int sayı;
     private int sayac;
+    public static int count; // Bölümün skoru (sayac), geçiş ekranı okur.
     private int sayac2;
 
     private int top;
@@ -83,6 +84,7 @@ public class Skor3 : MonoBehaviour
             // Counted before Başarılı so that a hit with the seventh ball still counts toward the
             // three needed to pass.
             sayac = sayac + 1;
+            count = sayac;
             Başarılı();
             sayı = sayı + 1;
             Basket.Play();
