@@ -38,6 +38,7 @@ public static class Program
     {
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         GameObject ball = Engine.objects.Find(o => o.GetComponent<Sphere>() != null);
+        float seconds = FrameTime;
         switch (w.FirstOrDefault())
         {
             case "touch" when w.Length == 4 && Enum.TryParse(w[1], true, out TouchPhase phase) && Number(w[2], out float x) && Number(w[3], out float y):
@@ -55,16 +56,14 @@ public static class Program
                 foreach (var script in Engine.objects.Select(o => o.GetComponent<MonoBehaviour>()).ToList())
                     script?.GetType().GetMethod(w[0] == "next" ? "LevelPass" : "OyundanCik")?.Invoke(script, null);
                 break;
-            case "wait" when w.Length == 2 && Number(w[1], out float seconds):
-                for (; seconds > 0; seconds -= FrameTime)
-                    Engine.Frame(Math.Min(FrameTime, seconds));
-                Console.WriteLine(Show());
-                return;
+            case "wait" when w.Length == 2 && Number(w[1], out seconds):
+                break;
             default:
                 Console.WriteLine("Skipped, not an action here: " + line);
                 return;
         }
-        Engine.Frame(FrameTime);
+        for (; seconds > 0; seconds -= FrameTime)
+            Engine.Frame(Math.Min(FrameTime, seconds));
         Console.WriteLine(Show());
     }
 
