@@ -35,7 +35,7 @@ namespace UnityEngine
         {
             time += deltaTime;
             StartAll();
-            foreach (var behaviour in Behaviours(objects.Where(o => o.activeSelf)))
+            foreach (var behaviour in ActiveBehaviours())
                 Send(behaviour, "Update");
             foreach (var due in coroutines.Where(c => c.resumeAt <= time).ToList())
             {
@@ -55,13 +55,13 @@ namespace UnityEngine
         /// <summary>The object's scripts get OnTriggerEnter2D, as when it enters the other's trigger.</summary>
         public static void Trigger(GameObject obj, Collider2D other)
         {
-            foreach (var behaviour in Behaviours(new[] { obj }))
+            foreach (var behaviour in obj.GetComponents().OfType<MonoBehaviour>().ToArray())
                 Send(behaviour, "OnTriggerEnter2D", other);
         }
 
         static void StartAll()
         {
-            foreach (var behaviour in Behaviours(objects.Where(o => o.activeSelf)).Where(b => !b.started))
+            foreach (var behaviour in ActiveBehaviours().Where(b => !b.started))
             {
                 behaviour.started = true;
                 if (Send(behaviour, "Start") is IEnumerator routine)
@@ -75,8 +75,8 @@ namespace UnityEngine
                 coroutines.Add((routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
         }
 
-        static MonoBehaviour[] Behaviours(IEnumerable<GameObject> objs) =>
-            objs.SelectMany(o => o.GetComponents()).OfType<MonoBehaviour>().ToArray();
+        static MonoBehaviour[] ActiveBehaviours() =>
+            objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents()).OfType<MonoBehaviour>().ToArray();
 
         static object Send(MonoBehaviour behaviour, string method, params object[] args) =>
             behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
