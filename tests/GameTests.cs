@@ -111,12 +111,26 @@ public class GameTests
     {
         for (int n = 1; n <= 10; n++)
         {
-            int baskets = 3 + n % 5;
-            Run("Level" + n, Shots(baskets, 7 - baskets));
+            foreach (var type in typeof(Skor).Assembly.GetTypes())
+                type.GetField("count")?.SetValue(null, 0); // as at launch, so a pass screen that read another level's count would show 0
+            // A failed try of 2 baskets among outs, on other slots each level, then a pass that
+            // shoots the other way on every slot: each of the fourteen markers is lit once.
+            string[] fail = Enumerable.Range(1, 7).Select(i => (i + n) % 7 is 0 or 3 ? "basket" : "out").ToArray();
+            string[] pass = fail.Select(shot => shot == "basket" ? "out" : "basket").ToArray();
+            Run("Level" + n);
+            foreach (string[] shots in new[] { fail, pass })
+            {
+                var markers = Engine.objects.Where(o => o.name.StartsWith("Image") || o.name.StartsWith("Red")).ToList();
+                Array.ForEach(shots, Program.Step);
+                Assert.Equal(shots.Select((shot, i) => (shot == "basket" ? "Image" : "Red") + (i > 0 ? i + 1 : "")).Order(),
+                    markers.Where(o => o.activeSelf).Select(o => o.name).Order());
+                if (shots == fail)
+                    Assert.Equal("[Level" + n + "] | ball (-11, 1) | \"\"", Program.Show()); // the level starts again
+            }
             Assert.Equal(n == 10 ? "Finish" : "LevelPassed" + (n > 1 ? n : ""), Engine.sceneName);
             if (n > 6 && n < 10)
                 continue; // no script of LevelPassed7 … LevelPassed9 is in the code
-            Assert.Contains("\"Skor : " + baskets + "\"", Program.Show());
+            Assert.Contains("\"Skor : 5\"", Program.Show());
             if (n == 10)
                 continue;
             Program.Step("next");
