@@ -80,11 +80,14 @@ public static class Program
             if (o.GetComponent<Sphere>() != null)
                 screen.Add(FormattableString.Invariant($"ball ({o.transform.position.x:0.##}, {o.transform.position.y:0.##})"));
         }
-        var lit = Engine.objects.Where(o => o.activeSelf && Regex.IsMatch(o.name, @"^(Image|Red)\d?$")).Select(o => o.name);
+        var lit = Markers().Where(o => o.activeSelf).Select(o => o.name);
         if (lit.Any())
             screen.Add("lit: " + string.Join(" ", lit));
         return string.Join(" | ", screen);
     }
+
+    /// <summary>A level's hit and miss markers, one of each for each of its seven shots.</summary>
+    public static IEnumerable<GameObject> Markers() => Engine.objects.Where(o => Regex.IsMatch(o.name, @"^(Image|Red)\d?$"));
 
     static bool Number(string s, out float value) =>
         float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out value);

@@ -120,7 +120,7 @@ public class GameTests
             Run("Level" + n);
             foreach (string[] shots in new[] { fail, pass })
             {
-                var markers = Engine.objects.Where(o => o.name.StartsWith("Image") || o.name.StartsWith("Red")).ToList();
+                var markers = Program.Markers().ToList();
                 Array.ForEach(shots, Program.Step);
                 Assert.Equal(shots.Select((shot, i) => (shot == "basket" ? "Image" : "Red") + (i > 0 ? i + 1 : "")).Order(),
                     markers.Where(o => o.activeSelf).Select(o => o.name).Order());
