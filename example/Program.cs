@@ -31,7 +31,7 @@ public static class Program
     }
 
     /// <summary>
-    /// Plays one line: "touch began|moved|ended X Y", "basket", "out", "escape", "next", "quit" or
+    /// Plays one line: "touch began|moved|ended|canceled X Y", "basket", "out", "escape", "next", "quit" or
     /// "wait S", then prints the screen.
     /// </summary>
     public static void Step(string line)

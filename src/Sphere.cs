@@ -55,6 +55,8 @@ public class Sphere : MonoBehaviour
                         deltaX = touchPos.x - transform.position.x;
                         deltaY = touchPos.y - transform.position.y;
                         moveAllowed = true;
+                        // A grab frees the ball held at the checkpoint, so it can be thrown and fall.
+                        rb.constraints = RigidbodyConstraints2D.None;
                         rb.freezeRotation = true;
                         rb.velocity = new Vector2(0.0f, 0.0f);
                         rb.gravityScale = 0;
@@ -71,7 +73,8 @@ public class Sphere : MonoBehaviour
                     }
                     break;
                 case TouchPhase.Ended:
-                    //Finger is lifted
+                case TouchPhase.Canceled:
+                    //Finger is lifted, or the system cancels the touch
                     moveAllowed = false;
                     rb.freezeRotation = false;
                     rb.gravityScale = 2;

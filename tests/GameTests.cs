@@ -76,7 +76,11 @@ public class GameTests
         ball.transform.position = new Vector3(-3, -7.5f, 0); // no physics runs here: where a fall takes it
         Program.Step("wait 0.0625");
         Assert.Equal((-11f, 1f, -2f), (ball.transform.position.x, ball.transform.position.y, ball.transform.position.z));
-        Assert.Equal(RigidbodyConstraints2D.FreezePositionY | RigidbodyConstraints2D.FreezeRotation, ball.GetComponent<Rigidbody2D>().constraints);
+        var rb = ball.GetComponent<Rigidbody2D>();
+        Assert.Equal(RigidbodyConstraints2D.FreezePositionY | RigidbodyConstraints2D.FreezeRotation, rb.constraints);
+        Program.Step("touch began -11 1"); // held there until the player throws it again
+        Program.Step("touch ended -11 1");
+        Assert.Equal((RigidbodyConstraints2D.None, 2f), (rb.constraints, rb.gravityScale));
     }
 
     [Fact]
