@@ -77,8 +77,12 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float gravityScale = 1;
-        public bool freezeRotation;
         public RigidbodyConstraints2D constraints;
+        public bool freezeRotation // the FreezeRotation flag of constraints
+        {
+            get => constraints.HasFlag(RigidbodyConstraints2D.FreezeRotation);
+            set => constraints = value ? constraints | RigidbodyConstraints2D.FreezeRotation : constraints & ~RigidbodyConstraints2D.FreezeRotation;
+        }
         public void MovePosition(Vector2 position) => transform.position = new Vector3(position.x, position.y, transform.position.z);
     }
 
